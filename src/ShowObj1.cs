@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI; 
+
+public class ShowObj1 : MonoBehaviour
+{
+    public GameObject  obr2, obr;
+    public static int count;
+    public Text countText;
+     public static bool Ons = false;
+
+    void Start()
+    {
+        obr2.SetActive(false);
+        obr.SetActive(false);
+        count = 4;
+    }
+
+    void Update()
+    {
+        
+         countText.text = "" + count.ToString()  ;
+if ( count == 0 && !MyClock.Ontime)
+{
+    obr.SetActive(true);
+    obr2.SetActive(true);
+    
+}
+    }
+}

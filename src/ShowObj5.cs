@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.UI; 
+
+public class ShowObj5 : MonoBehaviour
+{
+    public GameObject obr2, obr;
+    public int countes;
+    public static int count;
+    public Text countText;
+
+    public static bool Ons = false;
+
+    void Start()
+    {
+        obr2.SetActive(false);
+        obr.SetActive(false);
+        count = 7;
+    }
+
+    void Update()
+    {
+        countText.text = "" + count.ToString();
+            if ( count == 0 && !MyClock5.Ontime)
+        {
+            obr.SetActive(true);
+            obr2.SetActive(true);
+    }
+    }
+}

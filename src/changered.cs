@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections;
+
+
+public class changered : MonoBehaviour
+{
+
+    public static bool test1 = false;
+
+    playerdelon Scripted1;
+    playerdont1 Scripted2;
+
+    void Awake()
+    {
+        StartCoroutine("SetGuard");
+        test1 = false;
+    }
+
+
+    void Update()
+    {
+
+    }
+
+    IEnumerator SetGuard()
+    {
+
+        while (true)
+        {
+            yield return new WaitForSeconds(2.0f);
+
+            test1 = false;
+            GetComponent<playerdelon>().enabled = false;
+            GetComponent<playerdont1>().enabled = true;
+            GetComponent<SpriteRenderer>().color = Color.black;
+            yield return new WaitForSeconds(2.0f);
+
+            test1 = true;
+            GetComponent<playerdelon>().enabled = true;
+            GetComponent<playerdont1>().enabled = false;
+            GetComponent<SpriteRenderer>().color = Color.white;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class playerblue : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+		if (coll.gameObject.tag == "Playeris") {
+			BallControl1.iskim = true;
+			BallControl1.speed = 8;
+			Destroy (gameObject);
+		}
+    }
+
+}

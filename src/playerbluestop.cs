@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class playerbluestop : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+        if (coll.gameObject.tag == "Playeris")
+        {
+            BallControl1.iskim = false;
+            BallControl1.speed = 0;
+			Destroy (gameObject);
+        }
+    }
+
+}

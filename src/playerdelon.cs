@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class playerdelon : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+		if (coll.gameObject.tag == "Playeris" && changered.test1) {
+
+			ShowObj12.count--;
+			ShowObj13.count--;
+			Destroy (gameObject);
+		}
+    }
+
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class playerfree2 : MonoBehaviour
+{
+
+    public static bool On2 = false;
+    void Start()
+    {
+        On2 = false;
+    }
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+		if (coll.gameObject.tag == "Playeris" && ShowObj11.count == 9)
+        {
+            On2 = true;
+            Debug.Log("This is a Player");
+        }
+    }
+}

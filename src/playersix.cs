@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class playersix : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+    void OnCollisionEnter2D(Collision2D coll)
+    {
+        if (coll.gameObject.tag == "Playeris" && ShowObj6.count == 0)
+        {
+            ShowObj6.done = true;
+            Debug.Log("This is a Player");
+        }
+    }
+
+}
