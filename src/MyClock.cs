@@ -73,6 +73,7 @@ public class MyClock : MonoBehaviour
             // Ontime is static, so this fires when another instance ran out first.
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }     

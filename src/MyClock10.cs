@@ -78,6 +78,7 @@ public class MyClock10 : MonoBehaviour
             // Ontime is static, so this fires when another instance ran out first.
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }     

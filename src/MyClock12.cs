@@ -77,6 +77,7 @@ public class MyClock12 : MonoBehaviour
             // Ontime is static, so this fires when another instance ran out first.
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }     

@@ -57,6 +57,7 @@ public class MyClock3 : MonoBehaviour
 
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }

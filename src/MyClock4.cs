@@ -59,6 +59,7 @@ public class MyClock4 : MonoBehaviour
             
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }

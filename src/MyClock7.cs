@@ -62,6 +62,7 @@ public class MyClock7 : MonoBehaviour
             }
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }

@@ -61,6 +61,7 @@ public class MyClock9 : MonoBehaviour
             }
             if (Ontime && !funguje)
             {
+                funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
                 StartCoroutine(Example1());
             }

@@ -16,7 +16,9 @@ public class ShowObj : MonoBehaviour
     void Start()
     {
         point = 3;
-        point = PlayerPrefs.GetInt("point");
+        point = PlayerPrefs.GetInt("point", 3);
+        MyClock.Ontime = MyClock2.Ontime = MyClock3.Ontime = MyClock4.Ontime = MyClock5.Ontime = MyClock6.Ontime = MyClock7.Ontime = false;
+        MyClock8.Ontime = MyClock9.Ontime = MyClock10.Ontime = MyClock11.Ontime = MyClock12.Ontime = MyClock13.Ontime = false;
 
         rest.SetActive(false);
         back.SetActive(false);

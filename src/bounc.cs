@@ -4,9 +4,11 @@ public class bounc : MonoBehaviour
 {
 
     Vector3 myLastPosition;
+    Vector3 myVelocity;
 
     void Update()
     {
+        myVelocity = (transform.position - myLastPosition) / Time.deltaTime;
         myLastPosition = transform.position;
     }
 
@@ -14,7 +16,7 @@ public class bounc : MonoBehaviour
     {
         get
         {
-            return (transform.position - myLastPosition) / Time.deltaTime;
+            return myVelocity;
         }
     }
 }

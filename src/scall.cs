@@ -36,7 +36,7 @@ public class Scall : MonoBehaviour {
 
             counter += .1f / lineDrawSpeed;
 
-            float x = Mathf.Lerp(0, dist, counter);
+            float x = Mathf.Lerp(0, dist, counter / Mathf.Min(dist, 1));
 
             Vector3 pointA = BodA.position;
             Vector3 pointB = BodB.position;

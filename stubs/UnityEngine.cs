@@ -59,6 +59,8 @@ namespace UnityEngine
         public static int FloorToInt(float f) => (int)Math.Floor(f);
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
+
+        public static float Min(float a, float b) => Math.Min(a, b);
     }
 
     public static class Time
@@ -76,7 +78,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static int GetInt(string key) => ints.TryGetValue(key, out int value) ? value : 0;
+        public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out int value) ? value : defaultValue;
 
         public static void SetInt(string key, int value) => ints[key] = value;
     }

@@ -13,11 +13,8 @@ public class GameTests
     const float FrameTime = 0.02f;
 
     // Runs the start on the given lines and gives back what it printed, a screen per line after the first.
-    // The clocks of the other levels' tests are reset to how a new run finds them.
     static string[] Play(params string[] commands)
     {
-        foreach (var clock in typeof(MyClock).Assembly.GetTypes().Where(t => t.Name.StartsWith("MyClock")))
-            clock.GetField("Ontime").SetValue(null, false);
         var output = new StringWriter();
         var console = Console.Out;
         Console.SetOut(output);
@@ -131,17 +128,25 @@ public class GameTests
     [Fact]
     public void Game_over_with_no_lives_goes_to_menu_and_with_lives_shows_the_buttons()
     {
+        // A first launch, nothing saved, after level 3 ran out of time.
+        var saved = typeof(PlayerPrefs).GetField("ints", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        ((System.Collections.IDictionary)saved.GetValue(null)).Clear();
+        Load(0, () => { Script<MyClock3>().Seconds = 1; Script<ShowObj3>(); });
+        Wait(1.1f);
+        var screens = Play("press Show", "wait 91", "wait 2", "wait 2.5");
+        Assert.DoesNotContain("gameover", screens[1]);
+        Assert.Contains("ShowObj: 3", screens[2]);
+        Assert.Contains("gameover", screens[2]);
+        Assert.DoesNotContain("rest", screens[3]);
+        Assert.StartsWith("hra", screens[4]);
+        Assert.Contains("  rest\n  back\n  text\n", screens[4].Replace("\r", ""));
+
         PlayerPrefs.SetInt("point", 0);
-        var screens = Play("press Show", "wait 91", "wait 6", "press Show", "wait 91", "wait 2", "wait 2.5");
+        screens = Play("press Show", "wait 91", "wait 6");
         Assert.Contains("ShowObj: 0", screens[2]);
         Assert.Contains("gameover", screens[2]);
         Assert.StartsWith("menu", screens[3]);
         Assert.Equal(3, PlayerPrefs.GetInt("point"));
-        Assert.Contains("ShowObj: 3", screens[4]);
-        Assert.Contains("gameover", screens[5]);
-        Assert.DoesNotContain("rest", screens[6]);
-        Assert.StartsWith("hra", screens[7]);
-        Assert.Contains("  rest\n  back\n  text\n", screens[7].Replace("\r", ""));
     }
 
     [Fact]
@@ -337,6 +342,7 @@ public class GameTests
         bounc body = null;
         Load(0, () => body = new GameObject("body").AddComponent<bounc>());
         body.transform.position = new Vector3(1, 0, 0);
+        Engine.Frame(FrameTime);
         Assert.Equal(50f, body.Velocity.x, 3);
     }
 }
