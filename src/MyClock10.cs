@@ -32,7 +32,7 @@ public class MyClock10 : MonoBehaviour
 
     }
 
-    IEnumerator Example1()
+    IEnumerator StartAd()
     {
             yield return new WaitForSeconds(0);
         
@@ -58,7 +58,7 @@ public class MyClock10 : MonoBehaviour
                 m_text.text ="0:00";
                 GoogleMobileAd.LoadInterstitialAd();
                 obr.SetActive(true);
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
                 
                 Ontime = true;
                 funguje = true;
@@ -80,7 +80,7 @@ public class MyClock10 : MonoBehaviour
             {
                 funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
             }     
         }
     }

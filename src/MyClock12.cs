@@ -32,7 +32,7 @@ public class MyClock12 : MonoBehaviour
 
     }
 
-    IEnumerator Example1()
+    IEnumerator StartAd()
     {
             yield return new WaitForSeconds(0);
         
@@ -57,7 +57,7 @@ public class MyClock12 : MonoBehaviour
                 m_text.text ="0:00";
                 GoogleMobileAd.LoadInterstitialAd();
                 obr.SetActive(true);
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
                 
                 Ontime = true;
                 funguje = true;
@@ -79,7 +79,7 @@ public class MyClock12 : MonoBehaviour
             {
                 funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
             }     
         }
     }

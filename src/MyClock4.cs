@@ -25,7 +25,7 @@ public class MyClock4 : MonoBehaviour
         m_leftTime = GetInitialTime();
 
     }
-     IEnumerator Example1()
+     IEnumerator StartAd()
     {
         yield return new WaitForSeconds(0);
         funguje = true;
@@ -48,7 +48,7 @@ public class MyClock4 : MonoBehaviour
                 m_text.text = "0:00";
                 GoogleMobileAd.LoadInterstitialAd();
                 obr.SetActive(true);
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
                 Ontime = true;
                 funguje = true;
             }
@@ -61,7 +61,7 @@ public class MyClock4 : MonoBehaviour
             {
                 funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
             }
         }
     }

@@ -25,7 +25,7 @@ public class MyClock5 : MonoBehaviour
         m_leftTime = GetInitialTime();
 
     }
-    IEnumerator Example1()
+    IEnumerator StartAd()
     {
         yield return new WaitForSeconds(0);
         funguje = true;
@@ -47,7 +47,7 @@ public class MyClock5 : MonoBehaviour
                 m_text.text = "0:00";
                 GoogleMobileAd.LoadInterstitialAd();
                 obr.SetActive(true);
-                    StartCoroutine(Example1());
+                    StartCoroutine(StartAd());
                 Ontime = true;
                 funguje = true;
             }
@@ -59,7 +59,7 @@ public class MyClock5 : MonoBehaviour
             {
                 funguje = true;
                 GoogleMobileAd.LoadInterstitialAd();
-                StartCoroutine(Example1());
+                StartCoroutine(StartAd());
             }
         }
     }

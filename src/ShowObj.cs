@@ -26,12 +26,12 @@ public class ShowObj : MonoBehaviour
         obr.SetActive(false);
         numi = 0;
     }
-    IEnumerator Example()
+    IEnumerator BackToMenu()
     {
         yield return new WaitForSeconds(5);
         Application.LoadLevel("menu");
     }
-    IEnumerator Example1()
+    IEnumerator ShowRestartButtons()
     {
         yield return new WaitForSeconds(4);
         rest.SetActive(true);
@@ -49,79 +49,79 @@ public class ShowObj : MonoBehaviour
         if (point >= 1 && MyClock.Ontime)
         {
          gameover.SetActive(true);
-         StartCoroutine(Example1());
+         StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock2.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock3.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock4.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock5.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock6.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock7.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock8.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock9.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock10.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock10.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock11.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock12.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point >= 1 && MyClock13.Ontime)
         {
             gameover.SetActive(true);
-            StartCoroutine(Example1());
+            StartCoroutine(ShowRestartButtons());
         }
         if (point == 0 && MyClock.Ontime) {
         gameover.SetActive(true);
         rest.SetActive(false);
         back.SetActive(false);
         text.SetActive(false);
-        StartCoroutine(Example());
+        StartCoroutine(BackToMenu());
         PlayerPrefs.SetInt("point", 3); }
 
         if (point == 0 && MyClock2.Ontime)
@@ -130,7 +130,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock3.Ontime)
@@ -139,7 +139,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock4.Ontime)
@@ -148,7 +148,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock5.Ontime)
@@ -157,7 +157,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock6.Ontime)
@@ -166,7 +166,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock7.Ontime)
@@ -175,7 +175,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock8.Ontime)
@@ -184,7 +184,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock9.Ontime)
@@ -193,7 +193,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock10.Ontime)
@@ -202,7 +202,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock11.Ontime)
@@ -211,7 +211,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock12.Ontime)
@@ -220,7 +220,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
         if (point == 0 && MyClock13.Ontime)
@@ -229,7 +229,7 @@ public class ShowObj : MonoBehaviour
             rest.SetActive(false);
             back.SetActive(false);
             text.SetActive(false);
-            StartCoroutine(Example());
+            StartCoroutine(BackToMenu());
             PlayerPrefs.SetInt("point", 3);
         }
       
