@@ -2,13 +2,13 @@ using UnityEngine;
 
 public class BallControl1 : MonoBehaviour
 {
-    public static bool iskim = false;
+    public static bool moving = false;
     public static float speed = 0;
 
     // Update is called once per frame
     void Update()
     {
-        if (iskim)
+        if (moving)
         {
             transform.position += new Vector3(speed * Time.deltaTime, 0, 0);
         }

@@ -5,7 +5,7 @@ using System.Collections;
 public class changered : MonoBehaviour
 {
 
-    public static bool test1 = false;
+    public static bool safe = false;
 
     playerdelon Scripted1;
     playerdont1 Scripted2;
@@ -13,7 +13,7 @@ public class changered : MonoBehaviour
     void Awake()
     {
         StartCoroutine("SetGuard");
-        test1 = false;
+        safe = false;
     }
 
 
@@ -29,13 +29,13 @@ public class changered : MonoBehaviour
         {
             yield return new WaitForSeconds(2.0f);
 
-            test1 = false;
+            safe = false;
             GetComponent<playerdelon>().enabled = false;
             GetComponent<playerdont1>().enabled = true;
             GetComponent<SpriteRenderer>().color = Color.black;
             yield return new WaitForSeconds(2.0f);
 
-            test1 = true;
+            safe = true;
             GetComponent<playerdelon>().enabled = true;
             GetComponent<playerdont1>().enabled = false;
             GetComponent<SpriteRenderer>().color = Color.white;

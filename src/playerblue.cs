@@ -10,7 +10,7 @@ public class playerblue : MonoBehaviour
     void OnCollisionEnter2D(Collision2D coll)
     {
 		if (coll.gameObject.tag == "Playeris") {
-			BallControl1.iskim = true;
+			BallControl1.moving = true;
 			BallControl1.speed = 8;
 			Destroy (gameObject);
 		}

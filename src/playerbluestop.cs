@@ -11,7 +11,7 @@ public class playerbluestop : MonoBehaviour
     {
         if (coll.gameObject.tag == "Playeris")
         {
-            BallControl1.iskim = false;
+            BallControl1.moving = false;
             BallControl1.speed = 0;
 			Destroy (gameObject);
         }

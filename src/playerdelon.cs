@@ -9,7 +9,7 @@ public class playerdelon : MonoBehaviour
     }
     void OnCollisionEnter2D(Collision2D coll)
     {
-		if (coll.gameObject.tag == "Playeris" && changered.test1) {
+		if (coll.gameObject.tag == "Playeris" && changered.safe) {
 
 			ShowObj12.count--;
 			ShowObj13.count--;

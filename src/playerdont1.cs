@@ -8,7 +8,7 @@ public class playerdont1 : MonoBehaviour
     }
     void OnCollisionEnter2D(Collision2D coll)
     {
-        if (coll.gameObject.tag == "Playeris" && !changered.test1)
+        if (coll.gameObject.tag == "Playeris" && !changered.safe)
         {    
             ShowObj12.end = true;
             ShowObj13.end = true;
