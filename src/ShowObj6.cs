@@ -28,7 +28,7 @@ public class ShowObj6 : MonoBehaviour {
             count = 0;
         }
 
-        countText.text= string.Empty + count.ToString();
+        countText.text= "" + count.ToString();
 
         Ray click = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit2D hit = Physics2D.Raycast(click.origin, click.direction);
