@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ResizableObject : MonoBehaviour
 {
-    public ResizableObject()
-    {
-    }
-
     // Start is called before the first frame update
     void Start()
     {
